@@ -49,7 +49,7 @@ namespace DockingSamples
             DockTabControl newControl = new DockTabControl();
             newControl.Dock = C1.WPF.Dock.Right;
 
-            C1DockTabItem item = new C1DockTabItem();
+            C1DockTabItem item = new TabItem();
             item.Header = "Output " + i;
             item.Tag = "header";
             item.TabShape = C1TabItemShape.Sloped;
@@ -194,6 +194,10 @@ namespace DockingSamples
             MessageBox.Show("Filter Button");
         }
     }
+    public class DockTabControl : C1DockTabControl
+    {
+    }
+
     public class TabItem : C1DockTabItem
     {
         protected override void OnMouseMove(System.Windows.Input.MouseEventArgs e)
