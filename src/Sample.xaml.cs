@@ -131,6 +131,9 @@ namespace DockingSamples
                 oldControl = (C1DockTabControl)dockGroup.Items[i];
 
             DockTabControl newControl = new DockTabControl();
+            // Clearing the old control's tabs resets its selection, so the selected index is taken
+            // first.
+            int selectedIndex = oldControl.SelectedIndex;
             // Copy the tabs into a list first, because the old control's Items cannot be changed
             // while it is being enumerated.
             var tabItems = new List<C1DockTabItem>();
@@ -159,9 +162,9 @@ namespace DockingSamples
             newControl.DockMode = oldControl.DockMode;
             newControl.DockWidth = oldControl.DockWidth;
             newControl.HorizontalFill = oldControl.HorizontalFill;
-            // This is copied after the tabs have been moved, so the index points at an item that
+            // This is set after the tabs have been moved, so the index points at an item that
             // already exists in the new control.
-            newControl.SelectedIndex = oldControl.SelectedIndex;
+            newControl.SelectedIndex = selectedIndex;
             newControl.ShowHeader = oldControl.ShowHeader;
             newControl.ShowMenu = oldControl.ShowMenu;
             newControl.ShowSingleTab = oldControl.ShowSingleTab;
