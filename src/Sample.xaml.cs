@@ -64,6 +64,8 @@ namespace DockingSamples
 
         private void BtnSlicers_Click(object sender, RoutedEventArgs e)
         {
+            // Each click adds a slicer, a button that runs the window's FilterCommand.
+            slicerDockPanel.Children.Add(new Button { Content = "Filter", Command = FilterCommand });
         }
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
