@@ -126,6 +126,25 @@ namespace C1.WPF.Docking
     {
         public event EventHandler<ItemDockModeChangedEventArgs> ItemDockModeChanged;
 
+        /// <summary>
+        /// Once the XAML content is set, puts the tabs that stand directly among the items into
+        /// one tab control made by CreateDockTabControlOverride.
+        /// </summary>
+        protected override void OnInitialized(EventArgs e)
+        {
+            base.OnInitialized(e);
+            var tabs = Items.OfType<C1DockTabItem>().ToList();
+            if (tabs.Count == 0)
+                return;
+            var tabControl = CreateDockTabControlOverride();
+            foreach (var tab in tabs)
+            {
+                Items.Remove(tab);
+                tabControl.Items.Add(tab);
+            }
+            Items.Add(tabControl);
+        }
+
         protected virtual C1DockTabControl CreateDockTabControlOverride()
         {
             return new C1DockTabControl();
