@@ -98,7 +98,6 @@ namespace C1.WPF.Docking
     /// Lays its tab controls out in a DockPanel, each at the side its Dock names and as wide or
     /// as high as its DockWidth or DockHeight. In a dock control the last item fills the rest.
     /// </summary>
-    [ContentProperty("Items")]
     public class C1DockGroup : ItemsControl
     {
         public C1DockGroup()
