@@ -15,6 +15,8 @@ namespace DockingSamples
     {
         private ICommand command;
         private int i;
+        // The layout file lies on the current user's desktop.
+        private static readonly string settingsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "DockSettings.xml");
         public Sample()
         {
             InitializeComponent();
@@ -72,15 +74,15 @@ namespace DockingSamples
         {
             //Save a DockSettings Instance to a File.
             var settings = dockControl.Save(true);
-            settings.Root.Save(@"C:\Users\sampleuser\Desktop\DockSettings.xml");
+            settings.Root.Save(settingsPath);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             //Load DockSettings from Xml File
-            if (!File.Exists(@"C:\Users\sampleuser\Desktop\DockSettings.xml"))
+            if (!File.Exists(settingsPath))
                 return;
-            var xml = XDocument.Load(@"C:\Users\sampleuser\Desktop\DockSettings.xml");
+            var xml = XDocument.Load(settingsPath);
             // Only the first element named dockControl in the saved file is used.
             var dockControlElement = xml.Descendants("dockControl").FirstOrDefault();
             dockControl.Load(dockControlElement, true);
