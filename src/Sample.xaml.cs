@@ -14,7 +14,7 @@ namespace DockingSamples
     public partial class Sample : Window
     {
         private ICommand command;
-        private int i;
+        private int outputCount;
         // The layout file lies on the current user's desktop.
         private static readonly string settingsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "DockSettings.xml");
         public Sample()
@@ -46,13 +46,13 @@ namespace DockingSamples
 
             // The counter is incremented before it is used, so the first tab is "Output 1", then
             // "Output 2", and so on.
-            i += 1;
+            outputCount += 1;
             //Add Output button to C1 dock control
             DockTabControl newControl = new DockTabControl();
             newControl.Dock = C1.WPF.Dock.Right;
 
             C1DockTabItem item = new TabItem();
-            item.Header = "Output " + i;
+            item.Header = "Output " + outputCount;
             item.Tag = "header";
             item.TabShape = C1TabItemShape.Sloped;
             Button button = new Button();
